@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+[Serializable]
+public partial class GameManager : UnityEngine.MonoBehaviour
+{
+    [Serializable]
+    internal sealed partial class l : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    {
+        [Serializable]
+        internal sealed partial class m : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        {
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        du.currentScene = 0;
+                        dq = 0;
+                        dr = UnityEngine.Camera.main.transform.localPosition;
+                        dr.y = dq;
+                        UnityEngine.Camera.main.transform.localPosition = dr;
+                        du.StartCoroutine_Auto(du.FadeOutTo(UnityEngine.GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1f));
+                        ds = -0.05f;
+                        dt = UnityEngine.GameObject.FindGameObjectWithTag("winner.hand").transform.localPosition;
+                        dt.y = ds;
+                        UnityEngine.GameObject.FindGameObjectWithTag("winner.hand").transform.localPosition = dt;
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        du.soundMenu.Play();
+                        dh = 0;
+                        di = UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.localPosition;
+                        di.y = dh;
+                        UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.localPosition = di;
+                        dj = 0;
+                        dk = UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.rotation;
+                        dk.z = dj;
+                        UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.rotation = dk;
+                        dl = 470;
+                        dm = UnityEngine.GameObject.FindGameObjectWithTag("mainStatus").transform.localPosition;
+                        dm.y = dl;
+                        UnityEngine.GameObject.FindGameObjectWithTag("mainStatus").transform.localPosition = dm;
+                        dn = 555;
+                        dp = UnityEngine.GameObject.FindGameObjectWithTag("display.CoinBoard").transform.localPosition;
+                        dp.y = dn;
+                        UnityEngine.GameObject.FindGameObjectWithTag("display.CoinBoard").transform.localPosition = dp;
+                        du.StartCoroutine_Auto(du.FadeInTo(UnityEngine.GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1f));
+                        return Yield(2, new UnityEngine.WaitForSeconds(0.8f));
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class n : Boo.Lang.GenericGenerator<object>
+    {
+        internal GameManager owner;
+
+        public n(GameManager self_)
+        {
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
+        {
+            return new o(owner);
+        }
+
+        [Serializable]
+        internal sealed class o : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        {
+            internal int thunderAlpha;
+
+            internal UnityEngine.Color thunderColor;
+
+            internal GameManager owner;
+
+            public o(GameManager self_)
+            {
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        {
+                            owner.StartCoroutine_Auto(owner.FadeOut(UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").transform, 0.4f));
+                            owner.StartCoroutine_Auto(owner.FadeOut(UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform, 0.5f));
+                            owner.currentMagicThunder--;
+                            UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("display.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
+                            textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("x", owner.currentMagicThunder);
+                            UnityEngine.TextMesh textMesh2 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
+                            textMesh2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, owner.currentMagicThunder);
+                            UnityEngine.PlayerPrefs.SetInt("currentMagicThunder", owner.currentMagicThunder);
+                            UnityEngine.PlayerPrefs.Save();
+                            owner.enemyHealth = 1;
+                            if (owner.enemyHealth <= 0)
+                            {
+                                UnityEngine.TextMesh textMesh3 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh));
+                                textMesh3.text = "1";
+                                owner.enemyHealth = 1;
+                            }
+                            else
+                            {
+                                UnityEngine.TextMesh textMesh4 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh));
+                                textMesh4.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, owner.enemyHealth);
+                            }
+                            YieldDefault(1);
+                            return false;
+                        }
+                    default:
+                        if (owner.currentMagicThunder <= 0 || owner.currentGameHealth <= 0 || owner.enemyHealth <= 0)
+                        {
+                            if (owner.currentMagicThunder == 0)
+                            {
+                                UnityEngine.GameObject gameObject = UnityEngine.GameObject.FindGameObjectWithTag("power.board");
+                                Boo.Lang.Hash ht = new Boo.Lang.Hash();
+                                ht.Add("time", 0.5f);
+                                ht.Add("x", 0);
+                                ht.Add("isLocal", true);
+                                iTween.MoveTo(gameObject, ht);
+                            }
+                            YieldDefault(1);
+                            return false;
+                        }
+                        owner.soundThunderClap.Play();
+                        thunderAlpha = 1;
+                        thunderColor = UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").renderer.material.color;
+                        thunderColor.a = thunderAlpha;
+                        UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").renderer.material.color = thunderColor;
+                        owner.StartCoroutine_Auto(owner.FadeIn(UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform, 0.3f));
+                        owner.StartCoroutine_Auto(owner.SetEnemyElectrocuted());
+                        return YieldDefault(2);
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class p : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    {
+        internal GameManager owner;
+
+        public p(GameManager self_)
+        {
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
+        {
+            return new q(owner);
+        }
+
+        [Serializable]
+        internal sealed class q : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        {
+            internal GameManager owner;
+
+            public q(GameManager self_)
+            {
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy").GetComponent(typeof(scriptAnimation))).SetFrame(owner.currentLevel);
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy.hand1").GetComponent(typeof(scriptAnimation))).SetFrame(owner.currentLevel);
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy.hand2").GetComponent(typeof(scriptAnimation))).SetFrame(owner.currentLevel);
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy").GetComponent(typeof(scriptAnimation))).SetFrame(0);
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy.hand1").GetComponent(typeof(scriptAnimation))).SetFrame(0);
+                        ((scriptAnimation) UnityEngine.GameObject.FindGameObjectWithTag("Enemy.hand2").GetComponent(typeof(scriptAnimation))).SetFrame(0);
+                        return Yield(2, new UnityEngine.WaitForSeconds(0.3f));
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class r : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    {
+        internal GameManager owner;
+
+        public r(GameManager self_)
+        {
+            owner = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
+        {
+            return new s(owner);
+        }
+
+        [Serializable]
+        internal sealed class s : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        {
+            internal GameManager owner;
+
+            public s(GameManager self_)
+            {
+                owner = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        owner.canPlayTraining1 = true;
+                        UnityEngine.GameObject.FindGameObjectWithTag("timeCounter.training1").renderer.enabled = false;
+                        UnityEngine.GameObject.FindGameObjectWithTag("timetext.training1").renderer.enabled = false;
+                        owner.ChangeAllTilesToUnknow();
+                        YieldDefault(1);
+                        return false;
+                    default:
+                        owner.timeTraining1 = 5;
+                        owner.canCountTimeTraining1 = false;
+                        return Yield(2, new UnityEngine.WaitForSeconds(1f));
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed partial class t : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    {
+        internal int ed;
+
+        internal GameManager ee;
+
+        public t(int numberOfTile, GameManager self_)
+        {
+            ed = numberOfTile;
+            ee = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
+        {
+            return new u(ed, ee);
+        }
+
+        [Serializable]
+        internal sealed partial class u : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        {
+            internal int ef;
+
+            internal int eg;
+
+            internal GameManager eh;
+
+            public u(int numberOfTile, GameManager self_)
+            {
+                eg = numberOfTile;
+                eh = self_;
+            }
+        }
+    }
+}
