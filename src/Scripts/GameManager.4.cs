@@ -237,15 +237,4 @@ public partial class GameManager : MonoBehaviour
             }
         }
     }
-
-    [Serializable]
-    internal sealed partial class ac : Boo.Lang.GenericGenerator<WaitForSeconds>
-    {
-        internal GameManager er;
-
-        public ac(GameManager self_)
-        {
-            er = self_;
-        }
-    }
 }

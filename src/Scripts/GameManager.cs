@@ -372,47 +372,6 @@ public partial class GameManager : MonoBehaviour
 		
 	}
 	
-	public virtual IEnumerator   RollTiles()
-	{	
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile1").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile2").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile3").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile4").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile5").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile6").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile7").GetComponent(typeof(scriptAnimation))).SetFrame(0);
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile1").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile2").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile3").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile4").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile5").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile6").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		((scriptButton)GameObject.FindGameObjectWithTag("punchTile7").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-		canPunch=true;
-		currentGoodHit=Random.Range(1,8);
-		((scriptAnimation)GameObject.FindGameObjectWithTag("punchTile" + currentGoodHit).GetComponent(typeof(scriptAnimation))).SetFrame(1);
-		int i=1;
-		canRollTiles=true;
-		while(canRollTiles)
-		{
-			if(i==8)
-				i=1;
-			((scriptButton)GameObject.FindGameObjectWithTag("punchTile" + i).GetComponent(typeof(scriptButton))).ButtonPressed();	
-			currentHit=i;
-			if(i==1)
-				((scriptButton)GameObject.FindGameObjectWithTag("punchTile7").GetComponent(typeof(scriptButton))).ButtonUnPressed();
-			else
-				((scriptButton)GameObject.FindGameObjectWithTag("punchTile" + (i-1)).GetComponent(typeof(scriptButton))).ButtonUnPressed();
-			
-			i++;	
-			yield return new WaitForSeconds(rollSpeed);	
-			
-			
-					
-		}
-				
-	}
-	
 	public virtual IEnumerator   GivePunch()
 	{
 		canPunch=false;
@@ -461,80 +420,7 @@ public partial class GameManager : MonoBehaviour
 			StartCoroutine_Auto(EnemyPunchTurn());
 	}
 	
-	public virtual IEnumerator   EnemyPunchTurn()
-	{
-		iTween.MoveTo(GameObject.FindGameObjectWithTag("Enemy.hand2"),new Hashtable{{"x",-0.54f},{"y",0.16f},{"isLocal",true},{"transition","linear"},{"time",0.25f}});
-		iTween.MoveTo(GameObject.FindGameObjectWithTag("Enemy.hand2"),new Hashtable{{"x",-0.08f},{"y",-0.016f},{"isLocal",true},{"transition","linear"},{"time",0.3f},{"delay",0.25f}});
-		
-		int willPunch=Random.Range(1,(300/currentAgility));
-		if(willPunch==1)
-		{
-			yield return new WaitForSeconds(0.2f);
-			GetEnemyPunchMiss();
-		}
-		else
-		{
-			yield return new WaitForSeconds(0.2f);
-			GetEnemyPunchHit();
-		}
-		
-		if(currentGameHealth<=0)
-		{
-			currentLevel++;
-			if(currentLevel>28)
-				currentLevel=28;
-			PlayerPrefs.SetInt("Level",currentLevel);
-			PlayerPrefs.Save();
-			SetLevelCorrect();
-			yield return new WaitForSeconds(1.5f);
-			soundLose.Play();
-			SetLose();
-		}
-		else
-		{
-			yield return new WaitForSeconds(0.6f);
-			StartCoroutine_Auto(RollTiles());
-			canPunch=true;
-		}
-	}
 	
-	
-	
-	public virtual IEnumerator   SetChampion()
-	{
-		iTween.MoveTo(
-		GameObject.FindGameObjectWithTag("power.board"),
-		new Hashtable{
-		{"time",0.5f},
-		{"x",800},
-		{"isLocal",true}}
-		);
-		soundBattle1.Pause();
-		soundBattle2.Pause();
-		canThunder=false;
-		
-		StartCoroutine_Auto(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.8f,1));
-		yield return new WaitForSeconds(0.8f);
-		Vector3 cameraPosition=Camera.main.transform.localPosition;
-		cameraPosition.y=7800;
-		Camera.main.transform.localPosition=cameraPosition;
-		
-		
-		StartCoroutine_Auto(FadeOutTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.8f,1));
-		
-		yield return new WaitForSeconds(2);
-		iTween.MoveTo(GameObject.FindGameObjectWithTag("winner.hand"),new Hashtable{{"y",0.28f},{"isLocal",true},{"time",1.5f}});
-		yield return new WaitForSeconds(1.3f);
-		StartCoroutine_Auto(FadeIn(GameObject.FindGameObjectWithTag("t1thunder").transform,0.4f));
-		StartCoroutine_Auto(FadeIn(GameObject.FindGameObjectWithTag("winner.thunder").transform,0.3f));
-		yield return null;
-		StartCoroutine_Auto(FadeOut(GameObject.FindGameObjectWithTag("t1thunder").transform,0.4f));
-		StartCoroutine_Auto(FadeOut(GameObject.FindGameObjectWithTag("winner.thunder").transform,0.3f));
-		
-		
-		
-		
-	}
 	
 	public virtual IEnumerator   SetButtonWinner()
 	{

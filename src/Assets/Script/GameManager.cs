@@ -3,58 +3,8 @@ using System.Collections.Generic;
 using Boo.Lang.Runtime;
 using Boo.Lang;
 
-[Serializable]
 public partial class GameManager : UnityEngine.MonoBehaviour
 {
-    [Serializable]
-    internal sealed partial class l : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
-    {
-        [Serializable]
-        internal sealed partial class m : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
-        {
-            public override bool MoveNext()
-            {
-                switch (_state)
-                {
-                    case 1:
-                        return false;
-                    case 2:
-                        du.currentScene = 0;
-                        dq = 0;
-                        dr = UnityEngine.Camera.main.transform.localPosition;
-                        dr.y = dq;
-                        UnityEngine.Camera.main.transform.localPosition = dr;
-                        du.StartCoroutine_Auto(du.FadeOutTo(UnityEngine.GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1f));
-                        ds = -0.05f;
-                        dt = UnityEngine.GameObject.FindGameObjectWithTag("winner.hand").transform.localPosition;
-                        dt.y = ds;
-                        UnityEngine.GameObject.FindGameObjectWithTag("winner.hand").transform.localPosition = dt;
-                        YieldDefault(1);
-                        return false;
-                    default:
-                        du.soundMenu.Play();
-                        dh = 0;
-                        di = UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.localPosition;
-                        di.y = dh;
-                        UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.localPosition = di;
-                        dj = 0;
-                        dk = UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.rotation;
-                        dk.z = dj;
-                        UnityEngine.GameObject.FindGameObjectWithTag("Enemy").transform.rotation = dk;
-                        dl = 470;
-                        dm = UnityEngine.GameObject.FindGameObjectWithTag("mainStatus").transform.localPosition;
-                        dm.y = dl;
-                        UnityEngine.GameObject.FindGameObjectWithTag("mainStatus").transform.localPosition = dm;
-                        dn = 555;
-                        dp = UnityEngine.GameObject.FindGameObjectWithTag("display.CoinBoard").transform.localPosition;
-                        dp.y = dn;
-                        UnityEngine.GameObject.FindGameObjectWithTag("display.CoinBoard").transform.localPosition = dp;
-                        du.StartCoroutine_Auto(du.FadeInTo(UnityEngine.GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1f));
-                        return Yield(2, new UnityEngine.WaitForSeconds(0.8f));
-                }
-            }
-        }
-    }
 
     [Serializable]
     internal sealed class n : Boo.Lang.GenericGenerator<object>

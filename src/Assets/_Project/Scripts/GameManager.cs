@@ -5,34 +5,6 @@ using UnityEngine;
 
 public partial class GameManager : MonoBehaviour
 {	
-	internal sealed partial class bb : GenericGenerator<WaitForSeconds>
-	{
-		[Serializable]
-		internal sealed class bc : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
-		{
-			internal GameManager manager;
-			public bc(GameManager self_) => manager = self_;
-
-			public override bool MoveNext()
-			{
-				switch (_state)
-				{
-				case 1:
-					return false;
-				case 2:
-					manager.StartCoroutine_Auto(manager.FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 0.75f));
-					return YieldDefault(3);
-				case 3:
-					manager.StartCoroutine_Auto(manager.MoveObject(GameObject.FindGameObjectWithTag("t3.winboard").transform, new Vector3(800f, 0f, -7f), new Vector3(0f, 0f, -7f), 0.5f));
-					YieldDefault(1);
-					return false;
-				default:
-					manager.training3CanCheer = true;
-					return Yield(2, new WaitForSeconds(1));
-				}
-			}
-		}
-	}
 
 	[Serializable]
 	internal sealed class bd : GenericGenerator<WaitForSeconds>
@@ -382,33 +354,6 @@ public partial class GameManager : MonoBehaviour
 					((scriptAnimation) GameObject.FindGameObjectWithTag("Player.eyes").GetComponent(typeof(scriptAnimation))).SetFrame(1);
 					return Yield(2, new WaitForSeconds(0.1f));
 				}
-			}
-		}
-	}
-	
-	[Serializable]
-	internal sealed partial class bv : GenericGenerator<object>
-	{
-		internal int ig;
-		internal GameManager ih;
-		public bv(int number, GameManager self_)
-		{
-			ig = number;
-			ih = self_;
-		}
-
-		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new bv.bw(ig, ih);
-
-		[Serializable]
-		internal sealed partial class bw : GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
-		{
-			internal int ii;
-			internal int ij;
-			internal GameManager ik;
-			public bw(int number, GameManager self_)
-			{
-				ij = number;
-				ik = self_;
 			}
 		}
 	}

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-[Serializable]
 public partial class GameManager : MonoBehaviour
 {
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetOwned()
@@ -96,28 +95,6 @@ public partial class GameManager : MonoBehaviour
 		}
 	}
 
-	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetMoneyFromTraining1()
-	{
-		yield return new WaitForSeconds(1f);
-		int amount = default(int);
-		int numberOfFruits = training1NumberOfFruits;
-		if (numberOfFruits == 4)
-		{
-			amount = UnityEngine.Random.Range(25, 50);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
-		}
-		else if (numberOfFruits == 6)
-		{
-			amount = UnityEngine.Random.Range(60, 90);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
-		}
-		else if (numberOfFruits == 8)
-		{
-			amount = UnityEngine.Random.Range(110, 150);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
-		}
-	}
-
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetCamera2()
 	{
 		currentScene = 0;
@@ -148,28 +125,6 @@ public partial class GameManager : MonoBehaviour
 			StartCoroutine_Auto(SetHappyFromTraining());
 			yield return new WaitForSeconds(2f);
 			SetNormalStatus();
-		}
-	}
-
-	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetMoneyFromTraining2()
-	{
-		yield return new WaitForSeconds(1f);
-		int amount = default(int);
-		int difficulty = training2Difficulty;
-		if (difficulty == 8)
-		{
-			amount = UnityEngine.Random.Range(25, 50);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
-		}
-		else if (difficulty == 12)
-		{
-			amount = UnityEngine.Random.Range(60, 90);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
-		}
-		else if (difficulty == 16)
-		{
-			amount = UnityEngine.Random.Range(110, 160);
-			StartCoroutine_Auto(SetAnimationMoney(amount));
 		}
 	}
 
@@ -204,14 +159,6 @@ public partial class GameManager : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			SetNormalStatus();
 		}
-	}
-
-	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetMoneyFromTraining3()
-	{
-		yield return new WaitForSeconds(1f);
-		int amount = default(int);
-		amount = 100;
-		StartCoroutine_Auto(SetAnimationMoney(amount));
 	}
 
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> doT1onlyOnce()
