@@ -76,6 +76,8 @@ public static class Scene
 		for (int i = 1; i <= 16; i++) {
 			Animate("tile" + i, 11);
 			Animate("t" + i, 17);
+			Make("tile" + i).AddComponent<scriptButton>();
+			Make("t" + i).AddComponent<scriptButton>();
 		}
 		for (int i = 1; i <= 7; i++) {
 			Animate("punchTile" + i, 2);

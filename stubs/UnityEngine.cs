@@ -99,8 +99,7 @@ namespace UnityEngine
 
 		static float Degrees(double radians)
 		{
-			double d = radians * 180 / Math.PI % 360;
-			if (d < 0) d += 360;
+			double d = (radians * 180 / Math.PI % 360 + 360) % 360;
 			return d >= 359.9999 ? 0 : (float)d;
 		}
 

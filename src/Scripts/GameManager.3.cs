@@ -30,10 +30,16 @@ public partial class GameManager : MonoBehaviour
 
 	public virtual void DisableMainSceneBackground()
 	{
+		GameObject.FindGameObjectWithTag("button.play").layer = 2;
+		GameObject.FindGameObjectWithTag("button.training").layer = 2;
+		GameObject.FindGameObjectWithTag("moreCoin").layer = 2;
 	}
 
 	public virtual void EnableMainSceneBackground()
 	{
+		GameObject.FindGameObjectWithTag("button.play").layer = 0;
+		GameObject.FindGameObjectWithTag("button.training").layer = 0;
+		GameObject.FindGameObjectWithTag("moreCoin").layer = 0;
 	}
 
 	public virtual IEnumerator SetAnimationMoney(int amountOfMoney)
