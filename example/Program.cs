@@ -24,12 +24,15 @@ public static class Program
 		line += " layer=" + target.layer;
 		line += " renderer=" + (target.renderer.enabled ? "on" : "off");
 		line += " alpha=" + Number(target.renderer.material.color.a);
+		Vector2 offset = target.renderer.material.mainTextureOffset;
+		if (target.GetComponent<scriptParalalax>() != null)
+			line += " offset=(" + Math.Round(offset.x, 5).ToString(CultureInfo.InvariantCulture) + ", " + Math.Round(offset.y, 5).ToString(CultureInfo.InvariantCulture) + ")";
 		scriptAnimation animation = target.GetComponent<scriptAnimation>();
 		if (animation != null) {
 			// The frame that the material shows, set or cycled.
-			Material m = target.renderer.material;
-			int column = (int)Math.Round(m.mainTextureOffset.x / m.mainTextureScale.x);
-			int row = (int)Math.Round((1 - m.mainTextureScale.y - m.mainTextureOffset.y) / m.mainTextureScale.y);
+			Vector2 size = target.renderer.material.mainTextureScale;
+			int column = (int)Math.Round(offset.x / size.x);
+			int row = (int)Math.Round((1 - size.y - offset.y) / size.y);
 			line += " frame=" + (row * animation.columnSize + column);
 		}
 		return line;

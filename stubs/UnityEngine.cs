@@ -51,11 +51,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion
@@ -143,12 +138,6 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin;
-
-		public Ray(Vector3 origin)
-		{
-			this.origin = origin;
-		}
 	}
 
 	public struct RaycastHit
@@ -296,7 +285,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(position);
+			return new Ray();
 		}
 	}
 
@@ -375,7 +364,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public enum KeyCode { None, Escape, R, T }
 
@@ -510,7 +499,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{

@@ -38,6 +38,20 @@ public abstract class Play
 		Restart();
 	}
 
+	// What the game and the stand-ins print while it plays.
+	protected static string Printed(Action play)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try {
+			play();
+		} finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
 	protected GameManager Game { get { return (GameManager)camera.GetComponent(typeof(GameManager)); } }
 
 	protected static GameObject Object(string tag) { return GameObject.FindGameObjectWithTag(tag); }

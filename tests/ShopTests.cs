@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -67,17 +65,16 @@ public class ShopTests : Play
 	[Fact]
 	public void UnpaidPurchasesBringNoCoins()
 	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
 		Tap("tutorial1.cancel");
 		Tap("moreCoin");
 		Wait(1);
 		Assert.Equal(0, Position("boardShop").x);
-		for (int i = 1; i <= 4; i++) Tap("button.buy" + i);
-		Wait(1);
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		string output = Printed(() => {
+			for (int i = 1; i <= 4; i++) Tap("button.buy" + i);
+			Wait(1);
+		});
 		Assert.Equal("200", Text("display.XP"));
-		Assert.Contains("billing: purchase of coin6000_noads failed: unpaid", output.ToString());
+		Assert.Contains("billing: purchase of coin6000_noads failed: unpaid", output);
 		Tap("button.closeShop");
 		Wait(1);
 		Assert.Equal(-800, Position("boardShop").x);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +6,10 @@ public class StartTests : Play
 	[Fact]
 	public void StartLoadsTheNewGameAndSlidesTheTutorialIn()
 	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		Restart();
-		Wait(1.1f);
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		string output = Printed(() => {
+			Restart();
+			Wait(1.1f);
+		});
 
 		Assert.Equal("200", Text("display.XP"));
 		Assert.Equal("7/7", Text("display.GameHealth"));
@@ -23,8 +20,8 @@ public class StartTests : Play
 		Assert.True(Field<AudioSource>("soundMenu").isPlaying);
 		Assert.Equal(0, Position("tutorial1.intro").x);
 		Assert.Contains("banner created", AdMobAndroid.Log);
-		Assert.Contains("billing: query coin6000, coin20000, coin45000, coin6000_noads", output.ToString());
-		Assert.Contains("billing: consume coin6000_noads", output.ToString());
+		Assert.Contains("billing: query coin6000, coin20000, coin45000, coin6000_noads", output);
+		Assert.Contains("billing: consume coin6000_noads", output);
 	}
 
 	[Fact]
@@ -89,8 +86,6 @@ public class StartTests : Play
 	[Fact]
 	public void OptionsShowAndToggleMusicAndSound()
 	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
 		Tap("button.options");
 		Wait(1.1f);
 		Assert.Equal(new Vector3(-150, 290, 0), Position("button.music"));
@@ -106,12 +101,11 @@ public class StartTests : Play
 		Assert.Equal(1f, Field<AudioSource>("soundPunchMiss").volume);
 		Assert.Equal(0, FrameOf("button.music"));
 		Assert.Equal(0, FrameOf("button.sound"));
-		Tap("button.facebook");
+		string output = Printed(() => Tap("button.facebook"));
 		Tap("button.options");
 		Wait(1.1f);
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
 		Assert.Equal(new Vector3(-285, 260, 0), Position("button.music"));
-		Assert.Contains("OpenURL https://www.facebook.com/", output.ToString());
+		Assert.Contains("OpenURL https://www.facebook.com/", output);
 	}
 
 	[Fact]
