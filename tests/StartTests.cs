@@ -132,6 +132,10 @@ public class StartTests : Play
 	public void EscapeGoesBackAsEachSceneSays()
 	{
 		Tap("button.training");
+		Tap("button.training3");
+		Tap("button.playDuck");
+		PlayerLoop.KeyUp(KeyCode.Escape);
+		Assert.Equal(-1300, CameraY);
 		PlayerLoop.KeyUp(KeyCode.Escape);
 		Assert.Equal(0, CameraY);
 		Tap("moreCoin");
