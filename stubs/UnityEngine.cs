@@ -220,10 +220,7 @@ namespace UnityEngine
 		// Calls the named method on every script of this object, as a host can.
 		public void SendMessage(string methodName)
 		{
-			foreach (Component component in Components()) {
-				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-				if (method != null) method.Invoke(component, null);
-			}
+			foreach (Component component in Components()) PlayerLoop.Call(component, methodName);
 		}
 
 		internal static void ClearScene()
@@ -593,7 +590,7 @@ namespace UnityEngine
 			repeats.Add(new Repeat { owner = owner, method = method, at = Now + time, rate = rate });
 		}
 
-		static void Call(object target, string method)
+		internal static void Call(object target, string method)
 		{
 			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
 			if (info != null) info.Invoke(target, null);
