@@ -22,6 +22,15 @@ public class FightTests : Play
 		Tap("Punch");
 	}
 
+	// Misses until the enemy has knocked the hero out.
+	static void LoseTheFight()
+	{
+		for (int round = 0; round < 20 && Position("lose.Board").x != 0; round++) {
+			Punch(false);
+			Wait(4);
+		}
+	}
+
 	[Fact]
 	public void AWonFightTakesTheLevelDownAndGoesBack()
 	{
@@ -73,10 +82,7 @@ public class FightTests : Play
 	{
 		Fight(("GameHealth", 2), ("Level", 10));
 		Assert.Equal("48", Text("text.enemyHealthShow"));
-		for (int round = 0; round < 20 && Position("lose.Board").x != 0; round++) {
-			Punch(false);
-			Wait(4);
-		}
+		LoseTheFight();
 		Assert.Equal(0, Position("lose.Board").x);
 		Assert.Equal("0/7", Text("display.GameHealth"));
 		Assert.Equal(11, PlayerPrefs.GetInt("Level", 0));
@@ -96,10 +102,7 @@ public class FightTests : Play
 	public void TheLevelGoesNoHigherThanTwentyEight()
 	{
 		Fight(("GameHealth", 2), ("hasAds", 0));
-		for (int round = 0; round < 20 && Position("lose.Board").x != 0; round++) {
-			Punch(false);
-			Wait(4);
-		}
+		LoseTheFight();
 		Assert.Equal(28, PlayerPrefs.GetInt("Level", 0));
 		Assert.DoesNotContain("interstitial shown", AdMobAndroid.Log);
 	}
