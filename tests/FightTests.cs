@@ -78,6 +78,18 @@ public class FightTests : Play
 	}
 
 	[Fact]
+	public void AnAgileHeroIsNeverHit()
+	{
+		Fight(("Agility", 150));
+		for (int round = 0; round < 3; round++) {
+			Punch(false);
+			Wait(3);
+			Assert.Equal("Miss!", Text("text.enemyHit"));
+		}
+		Assert.Equal("7/7", Text("display.GameHealth"));
+	}
+
+	[Fact]
 	public void ALostFightTakesTheLevelUpAndShowsTheAd()
 	{
 		Fight(("GameHealth", 2), ("Level", 10));
@@ -273,8 +285,9 @@ public class FightTests : Play
 		Assert.Equal(0, Position("boardStore").x);
 		Tap("skill.1");
 		Assert.Equal("7/7", Text("display.GameHealth"));
+		Tap("skill.close");
 		Tap("button.restore");
 		Wait(1);
-		Assert.Equal(0, Position("boardStore").x);
+		Assert.Equal(-800, Position("boardStore").x);
 	}
 }
