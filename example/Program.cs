@@ -7,9 +7,9 @@ using UnityEngine;
 
 public static class Program
 {
-	static string Number(float value)
+	static string Number(float value, int digits = 2)
 	{
-		return Math.Round(value, 2).ToString(CultureInfo.InvariantCulture);
+		return Math.Round(value, digits).ToString(CultureInfo.InvariantCulture);
 	}
 
 	static string Show(GameObject target)
@@ -26,7 +26,7 @@ public static class Program
 		line += " alpha=" + Number(target.renderer.material.color.a);
 		Vector2 offset = target.renderer.material.mainTextureOffset;
 		if (target.GetComponent<scriptParalalax>() != null)
-			line += " offset=(" + Math.Round(offset.x, 5).ToString(CultureInfo.InvariantCulture) + ", " + Math.Round(offset.y, 5).ToString(CultureInfo.InvariantCulture) + ")";
+			line += " offset=(" + Number(offset.x, 5) + ", " + Number(offset.y, 5) + ")";
 		scriptAnimation animation = target.GetComponent<scriptAnimation>();
 		if (animation != null) {
 			// The frame that the material shows, set or cycled.
