@@ -289,5 +289,12 @@ public class FightTests : Play
 		Tap("button.restore");
 		Wait(1);
 		Assert.Equal(-800, Position("boardStore").x);
+		StartWith(("Health", 40), ("GameHealth", 9));
+		Tap("button.play");
+		Tap("button.fight");
+		Tap("button.restore");
+		Wait(1);
+		Assert.Equal(800, Position("board.low").x);
+		Assert.Equal(0, Position("boardStore").x);
 	}
 }

@@ -36,6 +36,9 @@ public class TrainingTests : Play
 		Assert.Equal(1300, CameraY);
 		Assert.Equal(4, pairs.Count);
 		Assert.All(pairs, p => Assert.Equal(2, p.Length));
+		foreach (int empty in Enumerable.Range(1, 16).Except(pairs.SelectMany(p => p))) Tap("tile" + empty);
+		Wait(2);
+		Assert.Equal(800, Position("t1.winboard").x);
 		foreach (int[] pair in pairs) {
 			Tap("tile" + pair[0]);
 			Tap("tile" + pair[1]);

@@ -6,6 +6,7 @@ using UnityEngine;
 public partial class GameManager : MonoBehaviour {
     public virtual IEnumerator MoveTheTile(int numberOfTile) {
         var a = numberOfTile;
+        if (training1Positions[a - 1] == 0) yield break;
         if (a == 1) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(1, training1Positions[0]);

@@ -919,7 +919,7 @@ public partial class GameManager : MonoBehaviour
 						break;
 					}
 					case "button.restore":{
-						if(currentGameHealth < 7)
+						if(currentGameHealth < currentHealth)
 						{
 							StartCoroutine(SetRestore());
 						}
