@@ -153,6 +153,17 @@ public class TrainingTests : Play
 		Tap("button.t3cheers");
 		Wait(4);
 		Assert.Equal(300, Coins);
+		Tap("button.training");
+		Tap("button.training3");
+		Tap("button.playDuck");
+		for (int i = 0; i < 30; i++) Tap("duck1");
+		Wait(2);
+		Tap("button.t3cheers");
+		Wait(2.5f);
+		PlayerLoop.KeyUp(KeyCode.Escape);
+		Assert.True(PlayerLoop.quit);
+		Restart();
+		Assert.Equal(400, Coins);
 	}
 
 	[Fact]

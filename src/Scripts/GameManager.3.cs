@@ -61,6 +61,8 @@ public partial class GameManager : MonoBehaviour
 
 	public virtual IEnumerator SetValueOfMoney(int targetValue)
 	{
+		PlayerPrefs.SetInt("Coins", currentCoins + targetValue);
+		PlayerPrefs.Save();
 		for (var i = 0; i < targetValue; i++)
 		{
 			currentCoins++;
