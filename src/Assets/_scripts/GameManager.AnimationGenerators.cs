@@ -7,18 +7,18 @@ public partial class GameManager : MonoBehaviour
 {	
 
 	[Serializable]
-	internal sealed class bd : GenericGenerator<WaitForSeconds>
+	internal sealed class CheerTraining1Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal GameManager manager;
-		public bd(GameManager self_) => manager = self_;
+		public CheerTraining1Generator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bd.be(manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new CheerTraining1Generator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class be : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameManager manager;
-			public be(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -43,18 +43,18 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bf : GenericGenerator<WaitForSeconds>
+	internal sealed class CheerTraining2Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal GameManager manager;
-		public bf(GameManager self_) => manager = self_;
+		public CheerTraining2Generator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bf.bg(manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new CheerTraining2Generator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class bg : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameManager manager;
-			public bg(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -79,18 +79,18 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bh : GenericGenerator<WaitForSeconds>
+	internal sealed class CheerTraining3Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal GameManager manager;
-		public bh(GameManager self_) => manager = self_;
+		public CheerTraining3Generator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bh.bi(manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new CheerTraining3Generator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class bi : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameManager manager;
-			public bi(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -115,18 +115,18 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bj : GenericGenerator<WaitForSeconds>
+	internal sealed class CheerFightWinGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal GameManager manager;
-		public bj(GameManager self_) => manager = self_;
+		public CheerFightWinGenerator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bj.bk(manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new CheerFightWinGenerator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class bk : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameManager manager;
-			public bk(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -151,21 +151,21 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bl : GenericGenerator<object>
+	internal sealed class SetThunderStormGenerator : GenericGenerator<object>
 	{
 		internal GameManager manager;
-		public bl(GameManager self_) => manager = self_;
+		public SetThunderStormGenerator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new bl.bm(manager);
+		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() => new SetThunderStormGenerator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class bm : GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal float randomX;
 			internal float newX;
 			internal Vector3 thunderPosition;
 			internal GameManager manager;
-			public bm(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -194,19 +194,19 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bn : GenericGenerator<WaitForSeconds>
+	internal sealed class SpinTreasureGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal GameManager manager;
-		public bn(GameManager self_) => manager = self_;
+		public SpinTreasureGenerator(GameManager self_) => manager = self_;
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bn.bo(manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new SpinTreasureGenerator.Enumerator(manager);
 
 		[Serializable]
-		internal sealed class bo : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int targetRotation;
 			internal GameManager manager;
-			public bo(GameManager self_) => manager = self_;
+			public Enumerator(GameManager self_) => manager = self_;
 
 			public override bool MoveNext()
 			{
@@ -257,20 +257,20 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bp : GenericGenerator<WaitForSeconds>
+	internal sealed class SetAnimationMoneyGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal int amountOfMoney;
 		internal GameManager manager;
-		public bp(int amountOfMoney, GameManager self_)
+		public SetAnimationMoneyGenerator(int amountOfMoney, GameManager self_)
 		{
 			this.amountOfMoney = amountOfMoney;
 			manager = self_;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bp.bq(amountOfMoney, manager);
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new SetAnimationMoneyGenerator.Enumerator(amountOfMoney, manager);
 
 		[Serializable]
-		internal sealed class bq : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int startY;
 			internal Vector3 textPosition;
@@ -278,7 +278,7 @@ public partial class GameManager : MonoBehaviour
 			internal Color textColor;
 			internal int amountOfMoney;
 			internal GameManager manager;
-			public bq(int amountOfMoney, GameManager self_)
+			public Enumerator(int amountOfMoney, GameManager self_)
 			{
 				this.amountOfMoney = amountOfMoney;
 				manager = self_;
@@ -326,17 +326,17 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class bt : GenericGenerator<WaitForSeconds>
+	internal sealed class SetEyesGenerator : GenericGenerator<WaitForSeconds>
 	{
-		public bt()
+		public SetEyesGenerator()
 		{
 		}
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new bt.bu();
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() => new SetEyesGenerator.Enumerator();
 
 		[Serializable]
-		internal sealed class bu : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
-			public bu()
+			public Enumerator()
 			{
 			}
 

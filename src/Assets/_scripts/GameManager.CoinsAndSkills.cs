@@ -86,7 +86,7 @@ public partial class GameManager : MonoBehaviour
 	}
 
 
-	public virtual void isMusicOn()
+	public virtual void ToggleMusic()
 	{
 		if (musicOn)
 		{
@@ -106,7 +106,7 @@ public partial class GameManager : MonoBehaviour
 		}
 	}
 
-	public virtual void isSoundOn()
+	public virtual void ToggleSound()
 	{
 		if (soundOn)
 		{

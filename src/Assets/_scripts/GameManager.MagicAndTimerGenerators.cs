@@ -7,22 +7,22 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 {
 
     [Serializable]
-    internal sealed class n : Boo.Lang.GenericGenerator<object>
+    internal sealed class UseMagicThunderGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal GameManager owner;
 
-        public n(GameManager self_)
+        public UseMagicThunderGenerator(GameManager self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new o(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class o : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             internal int thunderAlpha;
 
@@ -30,7 +30,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
             internal GameManager owner;
 
-            public o(GameManager self_)
+            public Enumerator(GameManager self_)
             {
                 owner = self_;
             }
@@ -96,26 +96,26 @@ public partial class GameManager : UnityEngine.MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class p : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    internal sealed class SetEnemyElectrocutedGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
         internal GameManager owner;
 
-        public p(GameManager self_)
+        public SetEnemyElectrocutedGenerator(GameManager self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
         {
-            return new q(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class q : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
             internal GameManager owner;
 
-            public q(GameManager self_)
+            public Enumerator(GameManager self_)
             {
                 owner = self_;
             }
@@ -143,26 +143,26 @@ public partial class GameManager : UnityEngine.MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class r : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    internal sealed class SetCanPlayTraining1Generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
         internal GameManager owner;
 
-        public r(GameManager self_)
+        public SetCanPlayTraining1Generator(GameManager self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
         {
-            return new s(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class s : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
             internal GameManager owner;
 
-            public s(GameManager self_)
+            public Enumerator(GameManager self_)
             {
                 owner = self_;
             }
@@ -190,36 +190,36 @@ public partial class GameManager : UnityEngine.MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class t : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    internal sealed partial class MoveTheTileGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
-        internal int ed;
+        internal int numberOfTile;
 
-        internal GameManager ee;
+        internal GameManager owner;
 
-        public t(int numberOfTile, GameManager self_)
+        public MoveTheTileGenerator(int numberOfTile, GameManager self_)
         {
-            ed = numberOfTile;
-            ee = self_;
+            this.numberOfTile = numberOfTile;
+            owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
         {
-            return new u(ed, ee);
+            return new Enumerator(numberOfTile, owner);
         }
 
         [Serializable]
-        internal sealed partial class u : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
-            internal int ef;
+            internal int tile;
 
-            internal int eg;
+            internal int numberOfTile;
 
-            internal GameManager eh;
+            internal GameManager owner;
 
-            public u(int numberOfTile, GameManager self_)
+            public Enumerator(int numberOfTile, GameManager self_)
             {
-                eg = numberOfTile;
-                eh = self_;
+                this.numberOfTile = numberOfTile;
+                owner = self_;
             }
         }
     }

@@ -293,10 +293,10 @@ public partial class GameManager : MonoBehaviour
 
 	}
 
-	public void SetCorrectTile(int value_number, int frameToSet)
+	public void SetCorrectTile(int position, int frameToSet)
 	{
 
-		switch(value_number)
+		switch(position)
 		{
 			case 00:
 				(GameObject.FindGameObjectWithTag("tile1").GetComponent(typeof(scriptAnimation)) as scriptAnimation).SetFrame(frameToSet);

@@ -5,9 +5,9 @@ using UnityEngine;
 
 public partial class GameManager : MonoBehaviour
 {
-    internal sealed partial class t : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class MoveTheTileGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal sealed partial class u : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -23,35 +23,35 @@ public partial class GameManager : MonoBehaviour
                     return false;
                 }
 
-                ef = eg;
-                if (ef >= 1 && ef <= 16)
+                tile = numberOfTile;
+                if (tile >= 1 && tile <= 16)
                 {
-                    int position = eh.training1Positions[ef - 1];
-                    if (eh.training1FirstSelection)
+                    int position = owner.training1Positions[tile - 1];
+                    if (owner.training1FirstSelection)
                     {
-                        eh.soundRollUp.Play();
-                        eh.RotateTile(ef, position);
-                        eh.training1CurrentSelection = position;
-                        eh.training1FirstSelection = false;
-                        eh.training1LastTileSelected = ef;
-                        SetCanTile(ef, false);
+                        owner.soundRollUp.Play();
+                        owner.RotateTile(tile, position);
+                        owner.training1CurrentSelection = position;
+                        owner.training1FirstSelection = false;
+                        owner.training1LastTileSelected = tile;
+                        SetCanTile(tile, false);
                     }
-                    else if (eh.training1CurrentSelection == position)
+                    else if (owner.training1CurrentSelection == position)
                     {
-                        eh.RotateTile(ef, position);
-                        eh.training1CurrentSelection = 0;
-                        eh.training1FirstSelection = true;
-                        SetCanTile(ef, false);
-                        eh.training1PairsCompleted = eh.training1PairsCompleted + 1;
-                        eh.StartCoroutine_Auto(eh.CheckForWinTraining1());
+                        owner.RotateTile(tile, position);
+                        owner.training1CurrentSelection = 0;
+                        owner.training1FirstSelection = true;
+                        SetCanTile(tile, false);
+                        owner.training1PairsCompleted = owner.training1PairsCompleted + 1;
+                        owner.StartCoroutine_Auto(owner.CheckForWinTraining1());
                     }
                     else
                     {
-                        eh.soundRollDown.Play();
-                        eh.RotateTile(ef, position);
-                        SetCanTile(ef, false);
-                        eh.canPlayTraining1 = false;
-                        return Yield(ef + 1, new WaitForSeconds(1f));
+                        owner.soundRollDown.Play();
+                        owner.RotateTile(tile, position);
+                        SetCanTile(tile, false);
+                        owner.canPlayTraining1 = false;
+                        return Yield(tile + 1, new WaitForSeconds(1f));
                     }
                 }
 
@@ -61,43 +61,43 @@ public partial class GameManager : MonoBehaviour
 
             private void RestoreAfterMiss(int tile)
             {
-                eh.RotateTile(tile, 0);
-                eh.RotateTile(eh.training1LastTileSelected, 0);
-                eh.EnableTile(eh.training1LastTileSelected);
-                eh.training1CurrentSelection = 0;
-                eh.training1FirstSelection = true;
+                owner.RotateTile(tile, 0);
+                owner.RotateTile(owner.training1LastTileSelected, 0);
+                owner.EnableTile(owner.training1LastTileSelected);
+                owner.training1CurrentSelection = 0;
+                owner.training1FirstSelection = true;
                 SetCanTile(tile, true);
-                eh.canPlayTraining1 = true;
-                eh.StartCoroutine_Auto(eh.CheckForLoseTraining1());
+                owner.canPlayTraining1 = true;
+                owner.StartCoroutine_Auto(owner.CheckForLoseTraining1());
             }
 
             private void SetCanTile(int tile, bool value)
             {
                 switch (tile)
                 {
-                    case 1: eh.canTile1 = value; break;
-                    case 2: eh.canTile2 = value; break;
-                    case 3: eh.canTile3 = value; break;
-                    case 4: eh.canTile4 = value; break;
-                    case 5: eh.canTile5 = value; break;
-                    case 6: eh.canTile6 = value; break;
-                    case 7: eh.canTile7 = value; break;
-                    case 8: eh.canTile8 = value; break;
-                    case 9: eh.canTile9 = value; break;
-                    case 10: eh.canTile10 = value; break;
-                    case 11: eh.canTile11 = value; break;
-                    case 12: eh.canTile12 = value; break;
-                    case 13: eh.canTile13 = value; break;
-                    case 14: eh.canTile14 = value; break;
-                    case 15: eh.canTile15 = value; break;
-                    case 16: eh.canTile16 = value; break;
+                    case 1: owner.canTile1 = value; break;
+                    case 2: owner.canTile2 = value; break;
+                    case 3: owner.canTile3 = value; break;
+                    case 4: owner.canTile4 = value; break;
+                    case 5: owner.canTile5 = value; break;
+                    case 6: owner.canTile6 = value; break;
+                    case 7: owner.canTile7 = value; break;
+                    case 8: owner.canTile8 = value; break;
+                    case 9: owner.canTile9 = value; break;
+                    case 10: owner.canTile10 = value; break;
+                    case 11: owner.canTile11 = value; break;
+                    case 12: owner.canTile12 = value; break;
+                    case 13: owner.canTile13 = value; break;
+                    case 14: owner.canTile14 = value; break;
+                    case 15: owner.canTile15 = value; break;
+                    case 16: owner.canTile16 = value; break;
                 }
             }
         }
     }
 
     [Serializable]
-    internal sealed class v : Boo.Lang.GenericGenerator<object>
+    internal sealed class RotateObjectUpGenerator : Boo.Lang.GenericGenerator<object>
     {
         internal Transform transformToRotate;
 
@@ -105,7 +105,7 @@ public partial class GameManager : MonoBehaviour
 
         internal int frame;
 
-        public v(Transform thisTransform, int tileToRotate, int frameToUse)
+        public RotateObjectUpGenerator(Transform thisTransform, int tileToRotate, int frameToUse)
         {
             transformToRotate = thisTransform;
             tile = tileToRotate;
@@ -114,11 +114,11 @@ public partial class GameManager : MonoBehaviour
 
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new w(transformToRotate, tile, frame);
+            return new Enumerator(transformToRotate, tile, frame);
         }
 
         [Serializable]
-        internal sealed class w : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+        internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
         {
             internal int step;
 
@@ -128,7 +128,7 @@ public partial class GameManager : MonoBehaviour
 
             internal int frame;
 
-            public w(Transform thisTransform, int tileToRotate, int frameToUse)
+            public Enumerator(Transform thisTransform, int tileToRotate, int frameToUse)
             {
                 transformToRotate = thisTransform;
                 tile = tileToRotate;
@@ -167,26 +167,26 @@ public partial class GameManager : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class aa : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class CheckForLoseTraining1Generator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal GameManager owner;
 
-        public aa(GameManager self_)
+        public CheckForLoseTraining1Generator(GameManager self_)
         {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new ab(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class ab : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal GameManager owner;
 
-            public ab(GameManager self_)
+            public Enumerator(GameManager self_)
             {
                 owner = self_;
             }

@@ -212,22 +212,22 @@ public partial class GameManager : MonoBehaviour
     {
         if( training1CanCheer )
         {
-            StartCoroutine(MakeYield());
+            StartCoroutine(CheerTraining1());
         }
         if( training2CanCheer )
         {
-            StartCoroutine(MakeYield2());
+            StartCoroutine(CheerTraining2());
         }
         if( training3CanCheer )
         {
-            StartCoroutine(MakeYield3());
+            StartCoroutine(CheerTraining3());
         }
         if( fightCanCheer )
         {
-            StartCoroutine(MakeYield4());
+            StartCoroutine(CheerFightWin());
         }
     }
-    public virtual IEnumerator MakeYield()
+    public virtual IEnumerator CheerTraining1()
     {
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t1.hand1").transform, new Vector3(0.2f, 0.11f, - 1), new Vector3(0.2f, 0.3f, - 1), 0.3f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t1.hand2").transform, new Vector3(- 0.2f, 0.11f, - 1), new Vector3(- 0.2f, 0.3f, - 1), 0.3f));
@@ -237,7 +237,7 @@ public partial class GameManager : MonoBehaviour
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t1.hand2").transform, new Vector3(- 0.2f, 0.3f, - 1), new Vector3(- 0.2f, 0.11f, - 1), 0.5f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t1.player").transform, new Vector3(- 0.3f, - 0.02f, - 1), new Vector3(- 0.3f, - 0.03f, - 1), 0.3f));
     }
-    public virtual IEnumerator MakeYield2()
+    public virtual IEnumerator CheerTraining2()
     {
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t2.hand1").transform, new Vector3(0.2f, 0.11f, - 1), new Vector3(0.2f, 0.3f, - 1), 0.3f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t2.hand2").transform, new Vector3(- 0.2f, 0.11f, - 1), new Vector3(- 0.2f, 0.3f, - 1), 0.3f));
@@ -247,7 +247,7 @@ public partial class GameManager : MonoBehaviour
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t2.hand2").transform, new Vector3(- 0.2f, 0.3f, - 1), new Vector3(- 0.2f, 0.11f, - 1), 0.5f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t2.player").transform, new Vector3(- 0.3f, - 0.02f, - 1), new Vector3(- 0.3f, - 0.03f, - 1), 0.3f));
     }
-    public virtual IEnumerator MakeYield3()
+    public virtual IEnumerator CheerTraining3()
     {
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t3.hand1").transform, new Vector3(0.2f, 0.11f, - 1), new Vector3(0.2f, 0.3f, - 1), 0.3f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t3.hand2").transform, new Vector3(- 0.2f, 0.11f, - 1), new Vector3(- 0.2f, 0.3f, - 1), 0.3f));
@@ -257,7 +257,7 @@ public partial class GameManager : MonoBehaviour
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t3.hand2").transform, new Vector3(- 0.2f, 0.3f, - 1), new Vector3(- 0.2f, 0.11f, - 1), 0.5f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("t3.player").transform, new Vector3(- 0.3f, - 0.02f, - 1), new Vector3(- 0.3f, - 0.03f, - 1), 0.3f));
     }
-    public virtual IEnumerator MakeYield4()
+    public virtual IEnumerator CheerFightWin()
     {
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("win.hand1").transform, new Vector3(0.2f, 0.11f, - 1), new Vector3(0.2f, 0.3f, - 1), 0.3f));
         StartCoroutine(MoveObject(UnityEngine.GameObject.FindGameObjectWithTag("win.hand2").transform, new Vector3(- 0.2f, 0.11f, - 1), new Vector3(- 0.2f, 0.3f, - 1), 0.3f));

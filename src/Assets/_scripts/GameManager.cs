@@ -428,12 +428,12 @@ public partial class GameManager : MonoBehaviour
 					}
                     case "button.music":{
                         soundSelect.Play();
-						isMusicOn();
+						ToggleMusic();
 						break;
 					}
                     case "button.sound":{
                         soundSelect.Play();
-						isSoundOn();
+						ToggleSound();
 						break;
 					}
 					case "button.help":{
@@ -1007,9 +1007,9 @@ public partial class GameManager : MonoBehaviour
         CancelTutorial1();
         currentScene=6;
         StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
-        Vector3 theScale=GameObject.FindGameObjectWithTag("boardStore").transform.localPosition;
-        theScale.y=-55;
-        GameObject.FindGameObjectWithTag("boardStore").transform.localPosition=theScale;
+        Vector3 boardPosition=GameObject.FindGameObjectWithTag("boardStore").transform.localPosition;
+        boardPosition.y=-55;
+        GameObject.FindGameObjectWithTag("boardStore").transform.localPosition=boardPosition;
         iTween.MoveTo(GameObject.FindGameObjectWithTag("boardStore"),iTween.Hash("x",0,"transition","linear","time",0.5f));
 
         GameObject.FindGameObjectWithTag("button.play").layer=2;
@@ -1021,9 +1021,9 @@ public partial class GameManager : MonoBehaviour
     {
         currentScene=0;
         StartCoroutine(FadeOutTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
-        Vector3 theScale=GameObject.FindGameObjectWithTag("boardStore").transform.localPosition;
-        theScale.y=-55;
-        GameObject.FindGameObjectWithTag("boardStore").transform.localPosition=theScale;
+        Vector3 boardPosition=GameObject.FindGameObjectWithTag("boardStore").transform.localPosition;
+        boardPosition.y=-55;
+        GameObject.FindGameObjectWithTag("boardStore").transform.localPosition=boardPosition;
         iTween.MoveTo(GameObject.FindGameObjectWithTag("boardStore"),iTween.Hash("x",-800,"transition","linear","time",0.5f));
 
         GameObject.FindGameObjectWithTag("button.play").layer=0;
@@ -1039,9 +1039,9 @@ public partial class GameManager : MonoBehaviour
         CancelTutorial1();
         currentScene=5;
         StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
-        Vector3 theScale=GameObject.FindGameObjectWithTag("boardShop").transform.localPosition;
-        theScale.y=0;
-        GameObject.FindGameObjectWithTag("boardShop").transform.localPosition=theScale;
+        Vector3 boardPosition=GameObject.FindGameObjectWithTag("boardShop").transform.localPosition;
+        boardPosition.y=0;
+        GameObject.FindGameObjectWithTag("boardShop").transform.localPosition=boardPosition;
         iTween.MoveTo(GameObject.FindGameObjectWithTag("boardShop"),iTween.Hash("x",0,"transition","linear","time",0.5f));
 
         GameObject.FindGameObjectWithTag("button.play").layer=2;
@@ -1053,9 +1053,9 @@ public partial class GameManager : MonoBehaviour
     {
         currentScene=0;
         StartCoroutine(FadeOutTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
-        Vector3 theScale=GameObject.FindGameObjectWithTag("boardShop").transform.localPosition;
-        theScale.y=0;
-        GameObject.FindGameObjectWithTag("boardShop").transform.localPosition=theScale;
+        Vector3 boardPosition=GameObject.FindGameObjectWithTag("boardShop").transform.localPosition;
+        boardPosition.y=0;
+        GameObject.FindGameObjectWithTag("boardShop").transform.localPosition=boardPosition;
         iTween.MoveTo(GameObject.FindGameObjectWithTag("boardShop"),iTween.Hash("x",-800,"transition","linear","time",0.5f));
 
         GameObject.FindGameObjectWithTag("button.play").layer=0;
