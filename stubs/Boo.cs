@@ -1,6 +1,5 @@
 // Stand-in for the Boo runtime (Boo.Lang.dll) that Unity 4 ships: the generator
-// base classes that compiled Boo/UnityScript coroutines derive from, Hash and
-// the string concatenation helper.
+// base classes that compiled Boo/UnityScript coroutines derive from, and Hash.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -51,22 +50,6 @@ namespace Boo.Lang
 
 	public class Hash : Hashtable
 	{
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
-
-		public static string op_Addition(string lhs, string rhs)
-		{
-			return lhs + rhs;
-		}
 	}
 }
 

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class GameManager : MonoBehaviour
@@ -296,7 +295,7 @@ public partial class GameManager : MonoBehaviour
 					return false;
 				default:
 					manager.soundCoiner.Play();
-					((TextMesh) GameObject.FindGameObjectWithTag("text.xpAdd").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("+", amountOfMoney);
+					((TextMesh) GameObject.FindGameObjectWithTag("text.xpAdd").GetComponent(typeof(TextMesh))).text = "+" + amountOfMoney;
 					startY = 480;
 					textPosition = GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition;
 					textPosition.y = startY;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 public partial class GameManager : MonoBehaviour
 {
@@ -148,7 +147,7 @@ public partial class GameManager : MonoBehaviour
 			iTween.MoveTo(GameObject.FindGameObjectWithTag("Enemy"), args17);
 		}
 		else
-			((TextMesh)GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, enemyHealth);
+			((TextMesh)GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(TextMesh))).text = "" + enemyHealth;
 	}
 	
 	public virtual void  GetPunchMiss()
@@ -262,10 +261,10 @@ public partial class GameManager : MonoBehaviour
 		}
 		else
 			currentGameHealth -= enemyStrength;
-		((TextMesh)GameObject.FindGameObjectWithTag("display.GameHealth").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, currentGameHealth), "/"), currentHealth);
+		((TextMesh)GameObject.FindGameObjectWithTag("display.GameHealth").GetComponent(typeof(TextMesh))).text = "" + currentGameHealth + "/" + currentHealth;
 		if (currentGameHealth <= 0) {
 			currentGameHealth = 0;
-			((TextMesh)GameObject.FindGameObjectWithTag("display.GameHealth").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, currentGameHealth), "/"), currentHealth);
+			((TextMesh)GameObject.FindGameObjectWithTag("display.GameHealth").GetComponent(typeof(TextMesh))).text = "" + currentGameHealth + "/" + currentHealth;
 			((fightStanceScript)GameObject.FindGameObjectWithTag("Hero").GetComponent(typeof(fightStanceScript))).canStance = false;
 			iTween.Stop(GameObject.FindGameObjectWithTag("Hero"));
 			((TextMesh)GameObject.FindGameObjectWithTag("text.heroHealthShow").GetComponent(typeof(TextMesh))).text = "0";
@@ -283,7 +282,7 @@ public partial class GameManager : MonoBehaviour
 			iTween.MoveTo(GameObject.FindGameObjectWithTag("Hero"), args26);
 		}
 		else
-			((TextMesh)GameObject.FindGameObjectWithTag("text.heroHealthShow").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, currentGameHealth);
+			((TextMesh)GameObject.FindGameObjectWithTag("text.heroHealthShow").GetComponent(typeof(TextMesh))).text = "" + currentGameHealth;
 		PlayerPrefs.SetInt("GameHealth", currentGameHealth);
 		PlayerPrefs.Save();
 	}

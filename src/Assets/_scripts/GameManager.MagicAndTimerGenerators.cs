@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using Boo.Lang;
 
 public partial class GameManager : UnityEngine.MonoBehaviour
@@ -47,9 +46,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                             owner.StartCoroutine_Auto(owner.FadeOut(UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform, 0.5f));
                             owner.currentMagicThunder--;
                             UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("display.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
-                            textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("x", owner.currentMagicThunder);
+                            textMesh.text = "x" + owner.currentMagicThunder;
                             UnityEngine.TextMesh textMesh2 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
-                            textMesh2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, owner.currentMagicThunder);
+                            textMesh2.text = "" + owner.currentMagicThunder;
                             UnityEngine.PlayerPrefs.SetInt("currentMagicThunder", owner.currentMagicThunder);
                             UnityEngine.PlayerPrefs.Save();
                             owner.enemyHealth = 1;
@@ -62,7 +61,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                             else
                             {
                                 UnityEngine.TextMesh textMesh4 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh));
-                                textMesh4.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, owner.enemyHealth);
+                                textMesh4.text = "" + owner.enemyHealth;
                             }
                             YieldDefault(1);
                             return false;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class GameManager : MonoBehaviour
@@ -151,7 +150,7 @@ public partial class GameManager : MonoBehaviour
                 {
                     if (step == 15)
                     {
-                        ((scriptAnimation)(GameObject.FindGameObjectWithTag(RuntimeServices.op_Addition("tile", (object)(tile))).GetComponent(typeof(scriptAnimation)))).SetFrame(frame);
+                        ((scriptAnimation)GameObject.FindGameObjectWithTag("tile" + tile).GetComponent(typeof(scriptAnimation))).SetFrame(frame);
                         transformToRotate.Rotate(new Vector3(0, 180, 0));
                     }
 
