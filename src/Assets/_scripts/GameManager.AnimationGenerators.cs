@@ -161,7 +161,6 @@ public partial class GameManager : MonoBehaviour
 		internal sealed class Enumerator : GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal float randomX;
-			internal float newX;
 			internal Vector3 thunderPosition;
 			internal GameManager manager;
 			public Enumerator(GameManager self_) => manager = self_;
@@ -180,9 +179,8 @@ public partial class GameManager : MonoBehaviour
 				default:
 					manager.soundThunderSound.Play();
 					randomX = UnityEngine.Random.Range(-300, 300);
-					newX = randomX;
 					thunderPosition = GameObject.FindGameObjectWithTag("thunder").transform.localPosition;
-					thunderPosition.x = newX;
+					thunderPosition.x = randomX;
 					GameObject.FindGameObjectWithTag("thunder").transform.localPosition = thunderPosition;
 					manager.StartCoroutine_Auto(manager.FadeIn(GameObject.FindGameObjectWithTag("t1thunder").transform, 0.4f));
 					manager.StartCoroutine_Auto(manager.FadeIn(GameObject.FindGameObjectWithTag("thunder2").transform, 0.3f));
@@ -243,12 +241,11 @@ public partial class GameManager : MonoBehaviour
 					return false;
 				default:
 					targetRotation = UnityEngine.Random.Range(1440, 2160);
-					var gameObject = GameObject.FindGameObjectWithTag("treasure");
-					var hash = new global::Boo.Lang.Hash();
-					((System.Collections.Hashtable)hash).Add("z", targetRotation);
-					((System.Collections.Hashtable)hash).Add("transition", "easeInQuint");
-					((System.Collections.Hashtable)hash).Add("time", 8);
-					iTween.RotateTo(gameObject, (System.Collections.Hashtable)hash);
+					var hash = new Hash();
+					hash.Add("z", targetRotation);
+					hash.Add("transition", "easeInQuint");
+					hash.Add("time", 8);
+					iTween.RotateTo(GameObject.FindGameObjectWithTag("treasure"), hash);
 					return Yield(2, new WaitForSeconds(8.2f));
 				}
 			}
@@ -271,9 +268,7 @@ public partial class GameManager : MonoBehaviour
 		[Serializable]
 		internal sealed class Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
-			internal int startY;
 			internal Vector3 textPosition;
-			internal float alpha;
 			internal Color textColor;
 			internal int amountOfMoney;
 			internal GameManager manager;
@@ -296,28 +291,24 @@ public partial class GameManager : MonoBehaviour
 				default:
 					manager.soundCoiner.Play();
 					((TextMesh) GameObject.FindGameObjectWithTag("text.xpAdd").GetComponent(typeof(TextMesh))).text = "+" + amountOfMoney;
-					startY = 480;
 					textPosition = GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition;
-					textPosition.y = startY;
+					textPosition.y = 480;
 					GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition = textPosition;
-					alpha = 1f;
 					textColor = GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color;
-					textColor.a = alpha;
+					textColor.a = 1f;
 					GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color = textColor;
-					var gameObject = GameObject.FindGameObjectWithTag("text.xpAdd");
-					var hash = new global::Boo.Lang.Hash();
-					((System.Collections.Hashtable)hash).Add("y", 590);
-					((System.Collections.Hashtable)hash).Add("transition", "linear");
-					((System.Collections.Hashtable)hash).Add("time", 2);
-					((System.Collections.Hashtable)hash).Add("isLocal", true);
-					iTween.MoveTo(gameObject, (System.Collections.Hashtable)hash);
-					var gameObject2 = GameObject.FindGameObjectWithTag("text.xpAdd");
-					var hash2 = new global::Boo.Lang.Hash();
-					((System.Collections.Hashtable)hash2).Add("a", 0);
-					((System.Collections.Hashtable)hash2).Add("transition", "linear");
-					((System.Collections.Hashtable)hash2).Add("time", 1);
-					((System.Collections.Hashtable)hash2).Add("delay", 1);
-					iTween.FadeTo(gameObject2, (System.Collections.Hashtable)hash2);
+					var moveArgs = new Hash();
+					moveArgs.Add("y", 590);
+					moveArgs.Add("transition", "linear");
+					moveArgs.Add("time", 2);
+					moveArgs.Add("isLocal", true);
+					iTween.MoveTo(GameObject.FindGameObjectWithTag("text.xpAdd"), moveArgs);
+					var fadeArgs = new Hash();
+					fadeArgs.Add("a", 0);
+					fadeArgs.Add("transition", "linear");
+					fadeArgs.Add("time", 1);
+					fadeArgs.Add("delay", 1);
+					iTween.FadeTo(GameObject.FindGameObjectWithTag("text.xpAdd"), fadeArgs);
 					return Yield(2, new WaitForSeconds(1));
 				}
 			}

@@ -23,8 +23,6 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         [Serializable]
         internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
-            internal int thunderAlpha;
-
             internal UnityEngine.Color thunderColor;
 
             internal GameManager owner;
@@ -45,23 +43,19 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                             owner.StartCoroutine_Auto(owner.FadeOut(UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").transform, 0.4f));
                             owner.StartCoroutine_Auto(owner.FadeOut(UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform, 0.5f));
                             owner.currentMagicThunder--;
-                            UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("display.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
-                            textMesh.text = "x" + owner.currentMagicThunder;
-                            UnityEngine.TextMesh textMesh2 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.mThunder").GetComponent(typeof(UnityEngine.TextMesh));
-                            textMesh2.text = "" + owner.currentMagicThunder;
+                            ((UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("display.mThunder").GetComponent(typeof(UnityEngine.TextMesh))).text = "x" + owner.currentMagicThunder;
+                            ((UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.mThunder").GetComponent(typeof(UnityEngine.TextMesh))).text = "" + owner.currentMagicThunder;
                             UnityEngine.PlayerPrefs.SetInt("currentMagicThunder", owner.currentMagicThunder);
                             UnityEngine.PlayerPrefs.Save();
                             owner.enemyHealth = 1;
                             if (owner.enemyHealth <= 0)
                             {
-                                UnityEngine.TextMesh textMesh3 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh));
-                                textMesh3.text = "1";
+                                ((UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh))).text = "1";
                                 owner.enemyHealth = 1;
                             }
                             else
                             {
-                                UnityEngine.TextMesh textMesh4 = (UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh));
-                                textMesh4.text = "" + owner.enemyHealth;
+                                ((UnityEngine.TextMesh) UnityEngine.GameObject.FindGameObjectWithTag("text.enemyHealthShow").GetComponent(typeof(UnityEngine.TextMesh))).text = "" + owner.enemyHealth;
                             }
                             YieldDefault(1);
                             return false;
@@ -71,20 +65,18 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                         {
                             if (owner.currentMagicThunder == 0)
                             {
-                                UnityEngine.GameObject gameObject = UnityEngine.GameObject.FindGameObjectWithTag("power.board");
                                 Boo.Lang.Hash ht = new Boo.Lang.Hash();
                                 ht.Add("time", 0.5f);
                                 ht.Add("x", 0);
                                 ht.Add("isLocal", true);
-                                iTween.MoveTo(gameObject, ht);
+                                iTween.MoveTo(UnityEngine.GameObject.FindGameObjectWithTag("power.board"), ht);
                             }
                             YieldDefault(1);
                             return false;
                         }
                         owner.soundThunderClap.Play();
-                        thunderAlpha = 1;
                         thunderColor = UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").renderer.material.color;
-                        thunderColor.a = thunderAlpha;
+                        thunderColor.a = 1;
                         UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").renderer.material.color = thunderColor;
                         owner.StartCoroutine_Auto(owner.FadeIn(UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform, 0.3f));
                         owner.StartCoroutine_Auto(owner.SetEnemyElectrocuted());
@@ -209,8 +201,6 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         [Serializable]
         internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
-            internal int tile;
-
             internal int numberOfTile;
 
             internal GameManager owner;

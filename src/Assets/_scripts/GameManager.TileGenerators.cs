@@ -22,35 +22,34 @@ public partial class GameManager : MonoBehaviour
                     return false;
                 }
 
-                tile = numberOfTile;
-                if (tile >= 1 && tile <= 16)
+                if (numberOfTile >= 1 && numberOfTile <= 16)
                 {
-                    int position = owner.training1Positions[tile - 1];
+                    int position = owner.training1Positions[numberOfTile - 1];
                     if (owner.training1FirstSelection)
                     {
                         owner.soundRollUp.Play();
-                        owner.RotateTile(tile, position);
+                        owner.RotateTile(numberOfTile, position);
                         owner.training1CurrentSelection = position;
                         owner.training1FirstSelection = false;
-                        owner.training1LastTileSelected = tile;
-                        SetCanTile(tile, false);
+                        owner.training1LastTileSelected = numberOfTile;
+                        SetCanTile(numberOfTile, false);
                     }
                     else if (owner.training1CurrentSelection == position)
                     {
-                        owner.RotateTile(tile, position);
+                        owner.RotateTile(numberOfTile, position);
                         owner.training1CurrentSelection = 0;
                         owner.training1FirstSelection = true;
-                        SetCanTile(tile, false);
+                        SetCanTile(numberOfTile, false);
                         owner.training1PairsCompleted = owner.training1PairsCompleted + 1;
                         owner.StartCoroutine_Auto(owner.CheckForWinTraining1());
                     }
                     else
                     {
                         owner.soundRollDown.Play();
-                        owner.RotateTile(tile, position);
-                        SetCanTile(tile, false);
+                        owner.RotateTile(numberOfTile, position);
+                        SetCanTile(numberOfTile, false);
                         owner.canPlayTraining1 = false;
-                        return Yield(tile + 1, new WaitForSeconds(1f));
+                        return Yield(numberOfTile + 1, new WaitForSeconds(1f));
                     }
                 }
 
