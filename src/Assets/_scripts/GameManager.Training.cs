@@ -5,9 +5,8 @@ using UnityEngine;
  
 public partial class GameManager : MonoBehaviour {
     public virtual IEnumerator MoveTheTile(int numberOfTile) {
-        var a = numberOfTile;
-        if (training1Positions[a - 1] == 0) yield break;
-        if (a == 1) if (training1FirstSelection) {
+        if (training1Positions[numberOfTile - 1] == 0) yield break;
+        if (numberOfTile == 1) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(1, training1Positions[0]);
             training1CurrentSelection = training1Positions[0];
@@ -36,7 +35,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 2) if (training1FirstSelection) {
+        else if (numberOfTile == 2) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(2, training1Positions[1]);
             training1CurrentSelection = training1Positions[1];
@@ -65,7 +64,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 3) if (training1FirstSelection) {
+        else if (numberOfTile == 3) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(3, training1Positions[2]);
             training1CurrentSelection = training1Positions[2];
@@ -94,7 +93,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 4) if (training1FirstSelection) {
+        else if (numberOfTile == 4) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(4, training1Positions[3]);
             training1CurrentSelection = training1Positions[3];
@@ -123,7 +122,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 5) if (training1FirstSelection) {
+        else if (numberOfTile == 5) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(5, training1Positions[4]);
             training1CurrentSelection = training1Positions[4];
@@ -152,7 +151,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 6) if (training1FirstSelection) {
+        else if (numberOfTile == 6) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(6, training1Positions[5]);
             training1CurrentSelection = training1Positions[5];
@@ -181,7 +180,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 7) if (training1FirstSelection) {
+        else if (numberOfTile == 7) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(7, training1Positions[6]);
             training1CurrentSelection = training1Positions[6];
@@ -210,7 +209,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 8) if (training1FirstSelection) {
+        else if (numberOfTile == 8) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(8, training1Positions[7]);
             training1CurrentSelection = training1Positions[7];
@@ -239,7 +238,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 9) if (training1FirstSelection) {
+        else if (numberOfTile == 9) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(9, training1Positions[8]);
             training1CurrentSelection = training1Positions[8];
@@ -268,7 +267,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 10) if (training1FirstSelection) {
+        else if (numberOfTile == 10) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(10, training1Positions[9]);
             training1CurrentSelection = training1Positions[9];
@@ -297,7 +296,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 11) if (training1FirstSelection) {
+        else if (numberOfTile == 11) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(11, training1Positions[10]);
             training1CurrentSelection = training1Positions[10];
@@ -326,7 +325,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 12) if (training1FirstSelection) {
+        else if (numberOfTile == 12) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(12, training1Positions[11]);
             training1CurrentSelection = training1Positions[11];
@@ -355,7 +354,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 13) if (training1FirstSelection) {
+        else if (numberOfTile == 13) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(13, training1Positions[12]);
             training1CurrentSelection = training1Positions[12];
@@ -384,7 +383,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 14) if (training1FirstSelection) {
+        else if (numberOfTile == 14) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(14, training1Positions[13]);
             training1CurrentSelection = training1Positions[13];
@@ -413,7 +412,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 15) if (training1FirstSelection) {
+        else if (numberOfTile == 15) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(15, training1Positions[14]);
             training1CurrentSelection = training1Positions[14];
@@ -442,7 +441,7 @@ public partial class GameManager : MonoBehaviour {
             canPlayTraining1 = true;
             StartCoroutine(CheckForLoseTraining1());
         }
-        else if (a == 16) if (training1FirstSelection) {
+        else if (numberOfTile == 16) if (training1FirstSelection) {
             soundRollUp.Play();
             RotateTile(16, training1Positions[15]);
             training1CurrentSelection = training1Positions[15];
@@ -473,16 +472,15 @@ public partial class GameManager : MonoBehaviour {
         }
     }
     public virtual void EnableTile(int tileNumber) {
-        var a = tileNumber;
-        if (a == 1) canTile1 = true; else if (a == 2) canTile2 = true; else if (a == 3) canTile3 = true; else if (a == 4) canTile4 = true; else if (a == 5) canTile5 = true; else if (a == 6) canTile6 = true; else if (a == 7) canTile7 = true; else if (a == 8) canTile8 = true; else if (a == 9) canTile9 = true; else if (a == 10) canTile10 = true; else if (a == 11) canTile11 = true; else if (a == 12) canTile12 = true; else if (a == 13) canTile13 = true; else if (a == 14) canTile14 = true; else if (a == 15) canTile15 = true; else if (a == 16) canTile16 = true;
+        if (tileNumber == 1) canTile1 = true; else if (tileNumber == 2) canTile2 = true; else if (tileNumber == 3) canTile3 = true; else if (tileNumber == 4) canTile4 = true; else if (tileNumber == 5) canTile5 = true; else if (tileNumber == 6) canTile6 = true; else if (tileNumber == 7) canTile7 = true; else if (tileNumber == 8) canTile8 = true; else if (tileNumber == 9) canTile9 = true; else if (tileNumber == 10) canTile10 = true; else if (tileNumber == 11) canTile11 = true; else if (tileNumber == 12) canTile12 = true; else if (tileNumber == 13) canTile13 = true; else if (tileNumber == 14) canTile14 = true; else if (tileNumber == 15) canTile15 = true; else if (tileNumber == 16) canTile16 = true;
     }
     public virtual void RotateTile(int tileToRotate, int frameToUse) {
-        StartCoroutine(RotateObjectUp(GameObject.FindGameObjectWithTag(("tile" + tileToRotate)).transform, tileToRotate, frameToUse));
+        StartCoroutine(RotateObjectUp(GameObject.FindGameObjectWithTag("tile" + tileToRotate).transform, tileToRotate, frameToUse));
     }
     public virtual IEnumerator RotateObjectUp(Transform thisTransform, int tileToRotate, int frameToUse) {
         for (var i = 0; i < 30; i++) {
             if (i == 15) {
-                ((scriptAnimation)GameObject.FindGameObjectWithTag(("tile" + tileToRotate)).GetComponent(typeof(scriptAnimation))).SetFrame(frameToUse);
+                ((scriptAnimation)GameObject.FindGameObjectWithTag("tile" + tileToRotate).GetComponent(typeof(scriptAnimation))).SetFrame(frameToUse);
                 thisTransform.Rotate(new Vector3(0, 180, 0));
             }
             thisTransform.Rotate(new Vector3(0, 6, 0));
@@ -523,26 +521,18 @@ public partial class GameManager : MonoBehaviour {
     }
     public virtual IEnumerator Training1Back() {
         currentScene = 0;
-        var a = 0;
-        var x = Camera.main.transform.localPosition;
-        float y;
-        x.y = (y = a);
-        Camera.main.transform.localPosition = x;
-        var b = 0;
-        var z = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-        float c;
-        z.a = (c = b);
-        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = z;
-        var d = -800;
-        var e = GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition;
-        float f;
-        e.x = (f = d);
-        GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition = e;
-        var g = 800;
-        var h = GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition;
-        float i;
-        h.x = (i = g);
-        GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition = h;
+        var cameraPosition = Camera.main.transform.localPosition;
+        cameraPosition.y = 0;
+        Camera.main.transform.localPosition = cameraPosition;
+        var endingColor = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
+        endingColor.a = 0;
+        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = endingColor;
+        var loseBoardPosition = GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition;
+        loseBoardPosition.x = -800;
+        GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition = loseBoardPosition;
+        var winBoardPosition = GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition;
+        winBoardPosition.x = 800;
+        GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition = winBoardPosition;
         if (training1CanCheer) {
             training1CanCheer = false;
             StartCoroutine(SetHappyFromTraining());
@@ -561,36 +551,25 @@ public partial class GameManager : MonoBehaviour {
     }
     public virtual IEnumerator SetMoneyFromTraining1() {
         yield return new WaitForSeconds(1);
-        var RandomCoins = new int();
-        var a = training1NumberOfFruits;
-        if (a == 4) {
-            RandomCoins = UnityEngine.Random.Range(25, 50);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
-        } else if (a == 6) {
-            RandomCoins = UnityEngine.Random.Range(60, 90);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
-        } else if (a == 8) {
-            RandomCoins = UnityEngine.Random.Range(110, 150);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
+        if (training1NumberOfFruits == 4) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(25, 50)));
+        } else if (training1NumberOfFruits == 6) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(60, 90)));
+        } else if (training1NumberOfFruits == 8) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(110, 150)));
         }
     }
     public virtual IEnumerator Training2Back() {
         currentScene = 0;
-        var a = 0;
-        var x = Camera.main.transform.localPosition;
-        float y;
-        x.y = (y = a);
-        Camera.main.transform.localPosition = x;
-        var b = 0;
-        var z = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-        float c;
-        z.a = (c = b);
-        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = z;
-        var d = 800;
-        var e = GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition;
-        float f;
-        e.x = (f = d);
-        GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition = e;
+        var cameraPosition = Camera.main.transform.localPosition;
+        cameraPosition.y = 0;
+        Camera.main.transform.localPosition = cameraPosition;
+        var endingColor = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
+        endingColor.a = 0;
+        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = endingColor;
+        var winBoardPosition = GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition;
+        winBoardPosition.x = 800;
+        GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition = winBoardPosition;
         if (training2CanCheer) {
             training2CanCheer = false;
             StartCoroutine(SetHappyFromTraining());
@@ -609,21 +588,15 @@ public partial class GameManager : MonoBehaviour {
     }
     public virtual IEnumerator Training3Back() {
         currentScene = 0;
-        var a = 0;
-        var x = Camera.main.transform.localPosition;
-        float y;
-        x.y = (y = a);
-        Camera.main.transform.localPosition = x;
-        var b = 0;
-        var z = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-        float c;
-        z.a = (c = b);
-        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = z;
-        var d = 800;
-        var e = GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition;
-        float f;
-        e.x = (f = d);
-        GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition = e;
+        var cameraPosition = Camera.main.transform.localPosition;
+        cameraPosition.y = 0;
+        Camera.main.transform.localPosition = cameraPosition;
+        var endingColor = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
+        endingColor.a = 0;
+        GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = endingColor;
+        var winBoardPosition = GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition;
+        winBoardPosition.x = 800;
+        GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition = winBoardPosition;
         if (training3CanCheer) {
             training3CanCheer = false;
             StartCoroutine(SetHappyFromTraining());
@@ -642,24 +615,17 @@ public partial class GameManager : MonoBehaviour {
     }
     public virtual IEnumerator SetMoneyFromTraining2() {
         yield return new WaitForSeconds(1);
-        var RandomCoins = new int();
-        var a = training2Difficulty;
-        if (a == 8) {
-            RandomCoins = UnityEngine.Random.Range(25, 50);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
-        } else if (a == 12) {
-            RandomCoins = UnityEngine.Random.Range(60, 90);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
-        } else if (a == 16) {
-            RandomCoins = UnityEngine.Random.Range(110, 160);
-            StartCoroutine(SetAnimationMoney(RandomCoins));
+        if (training2Difficulty == 8) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(25, 50)));
+        } else if (training2Difficulty == 12) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(60, 90)));
+        } else if (training2Difficulty == 16) {
+            StartCoroutine(SetAnimationMoney(UnityEngine.Random.Range(110, 160)));
         }
     }
     public virtual IEnumerator SetMoneyFromTraining3() {
         yield return new WaitForSeconds(1);
-        var RandomCoins = new int();
-        RandomCoins = 100;
-        StartCoroutine(SetAnimationMoney(RandomCoins));
+        StartCoroutine(SetAnimationMoney(100));
     }
     public virtual void SetNormalStatus() {
         StartCoroutine(MoveObject(GameObject.FindGameObjectWithTag("Player.hand1").transform, GameObject.FindGameObjectWithTag("Player.hand1").transform.localPosition, new Vector3(-0.15f, -0.04f, -1), 0.3f));
@@ -673,11 +639,9 @@ public partial class GameManager : MonoBehaviour {
         ResetAllTraining2();
         RandomTraining2();
         SetTraining2Numbers();
-        var a = 2600;
-        var x = Camera.main.transform.localPosition;
-        float y;
-        x.y = (y = a);
-        Camera.main.transform.localPosition = x;
+        var cameraPosition = Camera.main.transform.localPosition;
+        cameraPosition.y = 2600;
+        Camera.main.transform.localPosition = cameraPosition;
         yield return new WaitForSeconds(0.5f);
         t2canTouch = true;
     }
