@@ -5,10 +5,7 @@ public partial class GameManager : MonoBehaviour
 {
 	public virtual IEnumerator SpinTreasure()
 	{
-		var random = Random.Range(1440, 2160);
-		var t = GameObject.FindGameObjectWithTag("treasure");
-
-		iTween.RotateTo(t, new Hashtable {{"z", random}, {"transition", "easeInQuint"}, {"time", 8}});
+		iTween.RotateTo(GameObject.FindGameObjectWithTag("treasure"), new Hashtable {{"z", Random.Range(1440, 2160)}, {"transition", "easeInQuint"}, {"time", 8}});
 		yield return new WaitForSeconds(8.2f);
 		if (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 337.5f || (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 0 && GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 22.5f))
 		{
@@ -46,10 +43,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		soundCoiner.Play();
 		((TextMesh) GameObject.FindGameObjectWithTag("text.xpAdd").GetComponent(typeof(TextMesh))).text = "+" + amountOfMoney;
-		var y = 480;
-		GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition = new Vector3(GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition.x, y, GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition.z);
-		var x = 1f;
-		GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color = new Color(GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.r, GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.g, GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.b, x);
+		GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition = new Vector3(GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition.x, 480, GameObject.FindGameObjectWithTag("text.xpAdd").transform.localPosition.z);
+		GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color = new Color(GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.r, GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.g, GameObject.FindGameObjectWithTag("text.xpAdd").renderer.material.color.b, 1f);
 
 		iTween.MoveTo(GameObject.FindGameObjectWithTag("text.xpAdd"),
 			new Hashtable {{"y", 590}, {"transition", "linear"}, {"time", 2}, {"isLocal", true}});

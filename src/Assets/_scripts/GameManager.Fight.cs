@@ -5,7 +5,7 @@ public partial class GameManager : MonoBehaviour
 {
 	public virtual void  SetLose()
 	{
-		if (typeof(AdMobAndroid) != null && PlayerPrefs.GetInt("hasAds", 1) == 1) {
+		if (PlayerPrefs.GetInt("hasAds", 1) == 1) {
 			AdMobAndroid.displayInterstital();
 			canRequestNewBig = true;
 		}

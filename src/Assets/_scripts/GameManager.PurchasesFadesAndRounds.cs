@@ -175,10 +175,9 @@ public partial class GameManager : MonoBehaviour {
 		ResetAllFruitStuff();
 		PickFruits();
 		RandomTheFruit();
-		int newY= 1300;
-		Vector3 v = Camera.main.transform.localPosition;
-		v.y = newY;
-		Camera.main.transform.localPosition = v;
+		Vector3 cameraPosition = Camera.main.transform.localPosition;
+		cameraPosition.y = 1300;
+		Camera.main.transform.localPosition = cameraPosition;
 		yield return new WaitForSeconds(1);
 		canCountTimeTraining1 = true;
 	}
@@ -283,10 +282,9 @@ public partial class GameManager : MonoBehaviour {
 		canThunder = false;
 		StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1));
 		yield return new WaitForSeconds(0.8f);
-		int newY= 7800;
-		Vector3 v = Camera.main.transform.localPosition;
-		v.y = newY;
-		Camera.main.transform.localPosition = v;
+		Vector3 cameraPosition = Camera.main.transform.localPosition;
+		cameraPosition.y = 7800;
+		Camera.main.transform.localPosition = cameraPosition;
 		StartCoroutine(FadeOutTo(GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 1));
 		yield return new WaitForSeconds(2);
 		iTween.MoveTo(GameObject.FindGameObjectWithTag("winner.hand"), iTween.Hash("y", 0.28f, "isLocal", true, "time", 1.5f));

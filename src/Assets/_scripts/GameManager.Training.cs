@@ -498,7 +498,7 @@ public partial class GameManager : MonoBehaviour {
             yield return new WaitForSeconds(1);
             StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform, 0.8f, 0.75f));
             yield return null;
-            if (typeof(AdMobAndroid) != null && PlayerPrefs.GetInt("hasAds", 1) == 1) {
+            if (PlayerPrefs.GetInt("hasAds", 1) == 1) {
                 AdMobAndroid.displayInterstital();
                 canRequestNewBig = true;
             }

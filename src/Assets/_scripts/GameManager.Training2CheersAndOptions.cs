@@ -8,10 +8,9 @@ public partial class GameManager : MonoBehaviour
         currentScene = 4;
         HideTrainingMenu();
         UnityEngine.GameObject.FindGameObjectWithTag("duck1").GetComponent<duckScript>().StartDuck();
-        float posY = 3900;
-        Vector3 tempPos = Camera.main.transform.localPosition;
-        tempPos.y = posY;
-        Camera.main.transform.localPosition = tempPos;
+        Vector3 cameraPosition = Camera.main.transform.localPosition;
+        cameraPosition.y = 3900;
+        Camera.main.transform.localPosition = cameraPosition;
     }
     public virtual void ResetAllTraining2()
     {
@@ -67,11 +66,11 @@ public partial class GameManager : MonoBehaviour
         while( i < training2Difficulty )
         {
             Debug.Log("Here!");
-            int temp = UnityEngine.Random.Range(1, training2Difficulty + 1);
-            bool foundNumber = Training2ContainThis(temp);
+            int number = UnityEngine.Random.Range(1, training2Difficulty + 1);
+            bool foundNumber = Training2ContainThis(number);
             if( !foundNumber )
             {
-                training2Positions[i] = temp;
+                training2Positions[i] = number;
                 i++;
             }
         }
@@ -281,9 +280,8 @@ public partial class GameManager : MonoBehaviour
     public virtual IEnumerator SetThunderStorm()
     {
         soundThunderSound.Play();
-        float thunderPos = UnityEngine.Random.Range(- 300, 300);
         Vector3 thunderLocalPos = UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform.localPosition;
-        thunderLocalPos.x = thunderPos;
+        thunderLocalPos.x = UnityEngine.Random.Range(- 300, 300);
         UnityEngine.GameObject.FindGameObjectWithTag("thunder").transform.localPosition = thunderLocalPos;
         StartCoroutine(FadeIn(UnityEngine.GameObject.FindGameObjectWithTag("t1thunder").transform, 0.4f));
         StartCoroutine(FadeIn(UnityEngine.GameObject.FindGameObjectWithTag("thunder2").transform, 0.3f));

@@ -5,8 +5,7 @@ public partial class GameManager : MonoBehaviour
 {
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetOwned()
 	{
-		int numberOfFruits = training1NumberOfFruits;
-		if (numberOfFruits == 4)
+		if (training1NumberOfFruits == 4)
 		{
 			if (training1PairsCompleted == 4)
 			{
@@ -18,7 +17,7 @@ public partial class GameManager : MonoBehaviour
 				StartCoroutine_Auto(MoveObject(GameObject.FindGameObjectWithTag("t1.winboard").transform, new Vector3(800f, 0f, -7f), new Vector3(0f, 0f, -7f), 0.5f));
 			}
 		}
-		else if (numberOfFruits == 6)
+		else if (training1NumberOfFruits == 6)
 		{
 			if (training1PairsCompleted == 6)
 			{
@@ -30,7 +29,7 @@ public partial class GameManager : MonoBehaviour
 				StartCoroutine_Auto(MoveObject(GameObject.FindGameObjectWithTag("t1.winboard").transform, new Vector3(800f, 0f, -7f), new Vector3(0f, 0f, -7f), 0.5f));
 			}
 		}
-		else if (numberOfFruits == 8)
+		else if (training1NumberOfFruits == 8)
 		{
 			if (training1PairsCompleted == 8)
 			{
@@ -61,21 +60,17 @@ public partial class GameManager : MonoBehaviour
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetCamera1()
 	{
 		currentScene = 0;
-		int cameraY = 0;
 		Vector3 cameraPosition = Camera.main.transform.localPosition;
-		cameraPosition.y = cameraY;
+		cameraPosition.y = 0;
 		Camera.main.transform.localPosition = cameraPosition;
-		int endingAlpha = 0;
 		Color color = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-		color.a = endingAlpha;
+		color.a = 0;
 		GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = color;
-		int loseBoardX = -800;
 		Vector3 loseBoardPosition = GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition;
-		loseBoardPosition.x = loseBoardX;
+		loseBoardPosition.x = -800;
 		GameObject.FindGameObjectWithTag("t1.loseboard").transform.localPosition = loseBoardPosition;
-		int winBoardX = 800;
 		Vector3 winBoardPosition = GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition;
-		winBoardPosition.x = winBoardX;
+		winBoardPosition.x = 800;
 		GameObject.FindGameObjectWithTag("t1.winboard").transform.localPosition = winBoardPosition;
 		if (training1CanCheer)
 		{
@@ -98,17 +93,14 @@ public partial class GameManager : MonoBehaviour
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetCamera2()
 	{
 		currentScene = 0;
-		int cameraY = 0;
 		Vector3 cameraPosition = Camera.main.transform.localPosition;
-		cameraPosition.y = cameraY;
+		cameraPosition.y = 0;
 		Camera.main.transform.localPosition = cameraPosition;
-		int endingAlpha = 0;
 		Color color = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-		color.a = endingAlpha;
+		color.a = 0;
 		GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = color;
-		int winBoardX = 800;
 		Vector3 winBoardPosition = GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition;
-		winBoardPosition.x = winBoardX;
+		winBoardPosition.x = 800;
 		GameObject.FindGameObjectWithTag("t2.winboard").transform.localPosition = winBoardPosition;
 		if (training2CanCheer)
 		{
@@ -131,17 +123,14 @@ public partial class GameManager : MonoBehaviour
 	public virtual System.Collections.Generic.IEnumerator<WaitForSeconds> SetCamera3()
 	{
 		currentScene = 0;
-		int cameraY = 0;
 		Vector3 cameraPosition = Camera.main.transform.localPosition;
-		cameraPosition.y = cameraY;
+		cameraPosition.y = 0;
 		Camera.main.transform.localPosition = cameraPosition;
-		int endingAlpha = 0;
 		Color color = GameObject.FindGameObjectWithTag("t1ending").renderer.material.color;
-		color.a = endingAlpha;
+		color.a = 0;
 		GameObject.FindGameObjectWithTag("t1ending").renderer.material.color = color;
-		int winBoardX = 800;
 		Vector3 winBoardPosition = GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition;
-		winBoardPosition.x = winBoardX;
+		winBoardPosition.x = 800;
 		GameObject.FindGameObjectWithTag("t3.winboard").transform.localPosition = winBoardPosition;
 		if (training3CanCheer)
 		{
@@ -180,9 +169,8 @@ public partial class GameManager : MonoBehaviour
 		ResetAllTraining2();
 		RandomTraining2();
 		SetTraining2Numbers();
-		int cameraY = 2600;
 		Vector3 cameraPosition = Camera.main.transform.localPosition;
-		cameraPosition.y = cameraY;
+		cameraPosition.y = 2600;
 		Camera.main.transform.localPosition = cameraPosition;
 		yield return new WaitForSeconds(0.5f);
 		t2canTouch = true;

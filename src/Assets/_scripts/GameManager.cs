@@ -254,8 +254,7 @@ public partial class GameManager : MonoBehaviour
 
         if(PlayerPrefs.GetInt("FirstTime",1) == 1)
         {
-            GameObject temp1=GameObject.FindGameObjectWithTag("tutorial1.intro");
-                iTween.MoveTo(temp1,iTween.Hash("time",0.5f,"x",0));
+            iTween.MoveTo(GameObject.FindGameObjectWithTag("tutorial1.intro"),iTween.Hash("time",0.5f,"x",0));
         }
 
         //CLEAR all items in google
@@ -438,8 +437,7 @@ public partial class GameManager : MonoBehaviour
 					}
 					case "button.help":{
                         soundSelect.Play();
-						GameObject temp1=GameObject.FindGameObjectWithTag("tutorial1.intro");
-                        iTween.MoveTo(temp1,iTween.Hash("time",0.5f,"x",0));
+						iTween.MoveTo(GameObject.FindGameObjectWithTag("tutorial1.intro"),iTween.Hash("time",0.5f,"x",0));
 						break;
 					}
                     case "button.facebook":{
@@ -841,8 +839,7 @@ public partial class GameManager : MonoBehaviour
                         
                         if(PlayerPrefs.GetInt("FirstFight",1) == 1)
                         {
-                            GameObject temp1=GameObject.FindGameObjectWithTag("tutorial.fight");
-                                iTween.MoveTo(temp1,iTween.Hash("time",0.5f,"x",0));
+                            iTween.MoveTo(GameObject.FindGameObjectWithTag("tutorial.fight"),iTween.Hash("time",0.5f,"x",0));
                         }
                         else
                         {
@@ -908,7 +905,7 @@ public partial class GameManager : MonoBehaviour
 						currentCoins += 5000;
                         
                         ((TextMesh)GameObject.FindGameObjectWithTag ("display.XP").GetComponent(typeof(TextMesh))).text=""+currentCoins;
-                        PlayerPrefs.SetInt("Coins",(currentCoins));
+                        PlayerPrefs.SetInt("Coins",currentCoins);
                         PlayerPrefs.Save();
                         soundSelect.Play();
                         //CLEAR all items in google
@@ -977,16 +974,14 @@ public partial class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("FirstFight",0);
 						PlayerPrefs.Save();
 
-                        GameObject temp1=GameObject.FindGameObjectWithTag("tutorial.fight");
-                            iTween.MoveTo(temp1,iTween.Hash("time",0.5f,"x",800));
+                        iTween.MoveTo(GameObject.FindGameObjectWithTag("tutorial.fight"),iTween.Hash("time",0.5f,"x",800));
 						SetTournament();
 
                         break;
                     }
 
                     case "power.cancel":{
-                        GameObject temp1=GameObject.FindGameObjectWithTag("power.board");
-                        iTween.MoveTo(temp1,iTween.Hash("time",0.5f,"x",800, "isLocal",true));
+                        iTween.MoveTo(GameObject.FindGameObjectWithTag("power.board"),iTween.Hash("time",0.5f,"x",800, "isLocal",true));
                         
                         break;
                     }
@@ -1002,8 +997,7 @@ public partial class GameManager : MonoBehaviour
 
     public virtual void ShowShopScene ()
     {
-        GameObject temp=GameObject.FindGameObjectWithTag("power.board");
-        iTween.MoveTo(temp,iTween.Hash("time",0.5f,"x",800,"isLocal",true));
+        iTween.MoveTo(GameObject.FindGameObjectWithTag("power.board"),iTween.Hash("time",0.5f,"x",800,"isLocal",true));
         CancelTutorial1();
         currentScene=6;
         StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
@@ -1034,8 +1028,7 @@ public partial class GameManager : MonoBehaviour
 
     public virtual void ShowStoreScene ()
     {
-        GameObject temp=GameObject.FindGameObjectWithTag("power.board");
-        iTween.MoveTo(temp,iTween.Hash("time",0.5f,"x",800,"isLocal",true));
+        iTween.MoveTo(GameObject.FindGameObjectWithTag("power.board"),iTween.Hash("time",0.5f,"x",800,"isLocal",true));
         CancelTutorial1();
         currentScene=5;
         StartCoroutine(FadeInTo(GameObject.FindGameObjectWithTag("t1ending").transform,0.3f,0.5f));
