@@ -311,28 +311,28 @@ public partial class GameManager : MonoBehaviour
                 }
                 break;
 
-                // MAIN BOARD
+                // TRAINING BOARD
                 case 1:
                 {
                     ToMainScene ();
                 }
                 break;
 
-                // TRAINING BOARD
+                // TRAINING 1
                 case 2:
                 {
                     ToTrainingScene ();
                 }
                 break;
                  
-                // CHEER TRAINING 1
+                // TRAINING 2
                 case 3:
                 {
                     ToTrainingScene ();
                 }
                 break;
 
-                // CHEER TRAINING 2
+                // TRAINING 3
                 case 4:
                 {
                     ToTrainingScene ();
