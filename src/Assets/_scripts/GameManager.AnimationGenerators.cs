@@ -213,26 +213,26 @@ public partial class GameManager : MonoBehaviour
 					return false;
 				case 2:
 					if (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 337.5f ||
-					    (!(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 0f) &&
-					     !(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 22.5f)))
+					    (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 0f &&
+					     GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 22.5f))
 					{
 						manager.StartCoroutine_Auto(manager.SetAnimationMoney(10));
 					}
 
-					if (!(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 67.5f) &&
-					    !(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 112.5f))
+					if (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 67.5f &&
+					    GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 112.5f)
 					{
 						manager.StartCoroutine_Auto(manager.SetAnimationMoney(200));
 					}
 
-					if (!(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 157.5f) &&
-					    !(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 202.5f))
+					if (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 157.5f &&
+					    GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 202.5f)
 					{
 						manager.StartCoroutine_Auto(manager.SetAnimationMoney(50));
 					}
 
-					if (!(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 247.5f) &&
-					    !(GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 292.5f))
+					if (GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z >= 247.5f &&
+					    GameObject.FindGameObjectWithTag("treasure").transform.rotation.eulerAngles.z < 292.5f)
 					{
 						manager.StartCoroutine_Auto(manager.SetAnimationMoney(500));
 					}
