@@ -27,15 +27,15 @@ public class duckScript : MonoBehaviour {
 		transform.localPosition = new Vector3(transform.localPosition.x, randomY, transform.localPosition.z);
 		transform.localPosition = new Vector3(-500, transform.localPosition.y, transform.localPosition.z);
 		if(duckLives < 30) duckSpeed += 35;
-		duckLives += -1;
+		duckLives -= 1;
 		((TextMesh) GameObject.FindGameObjectWithTag("duckLeft").GetComponent(typeof(TextMesh))).text = "x" + duckLives;
 	}
 	public virtual void LoseDuck() {
 		float randomY = Random.Range(-290, 450);
 		transform.localPosition = new Vector3(transform.localPosition.x, randomY, transform.localPosition.z);
 		transform.localPosition = new Vector3(-500, transform.localPosition.y, transform.localPosition.z);
-		duckSpeed += -35;
-		if(!(duckSpeed >= 100)) duckSpeed = 100;
+		duckSpeed -= 35;
+		if(duckSpeed < 100) duckSpeed = 100;
 		duckLives += 1;
 		((TextMesh) GameObject.FindGameObjectWithTag("duckLeft").GetComponent(typeof(TextMesh))).text = "x" + duckLives;
 	}
