@@ -165,14 +165,14 @@ public class FightTests : Play
 	}
 
 	[Fact]
-	public void TheRainMapThundersEveryFiveSecondsUntilTheFightEnds()
+	public void TheRainMapMayThunderEveryFiveSecondsUntilTheFightEnds()
 	{
 		StartWith(("FirstTime", 0), ("FirstFight", 0));
 		Tap("button.play");
 		for (int tries = 0; tries < 200 && !Object("backFight2").renderer.enabled; tries++) Tap("button.fight");
 		Assert.True(Object("rain1").renderer.enabled && Object("rain2").renderer.enabled && Object("clouds2").renderer.enabled);
 		Assert.False(Object("backFight1").renderer.enabled || Object("clouds1").renderer.enabled);
-		Assert.Equal(2, Strikes(10));
+		Assert.InRange(Strikes(100), 1, 19);
 		PlayerLoop.KeyUp(KeyCode.R);
 		Assert.Equal(0, Strikes(10));
 	}

@@ -270,7 +270,7 @@ public partial class GameManager : MonoBehaviour
     {
         if( canThunder )
         {
-            int thunderNumber = UnityEngine.Random.Range(0, 1);
+            int thunderNumber = UnityEngine.Random.Range(0, 2);
             if( thunderNumber == 0 )
             {
                 StartCoroutine(SetThunderStorm());
