@@ -653,9 +653,11 @@ namespace UnityEngine
 			TouchScreenKeyboard.typedDone = true;
 		}
 
-		// An empty world at time 0, as at a new start of the program.
+		// An empty world at time 0, as at a new start of the program: the old one's
+		// scripts get OnDestroy first.
 		public static void Clear()
 		{
+			foreach (MonoBehaviour b in behaviours) Call(b, "OnDestroy");
 			behaviours.Clear();
 			routines.Clear();
 			repeats.Clear();

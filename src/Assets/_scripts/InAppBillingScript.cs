@@ -14,6 +14,9 @@ public class InAppBillingScript : MonoBehaviour {
 		GoogleIAB.queryInventory(productsID);
 		GoogleIABManager.purchaseSucceededEvent += purchaseSucceeded;
 	}
+	public virtual void OnDestroy() {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceeded;
+	}
 	public virtual void purchaseSucceeded(string productID) {
 		GameManager manager = (GameManager)GameObject.FindGameObjectWithTag("MainCamera").GetComponent(typeof(GameManager));
 		GameObject[] buyers = new GameObject[] {manager.buyer1, manager.buyer2, manager.buyer3, manager.buyer4};
